@@ -15,7 +15,6 @@
 #include <stdlib.h>
 #include <string.h>
 
-#define DIGCF_PRESENT 0x2
 #define DIGCF_ALLCLASSES 0x4
 #define SPDRP_HARDWAREID 0x1
 #define REG_MULTI_SZ 7
@@ -99,8 +98,6 @@ void *SetupDiGetClassDevsW(const GUID *classGuid, const uint16_t *enumerator, vo
     set->count = 0;
     for (size_t i = 0; i < deviceCount; i++)
     {
-        if ((flags & DIGCF_PRESENT) && !devices[i].present)
-            continue;
         if (!(flags & DIGCF_ALLCLASSES) && memcmp(&devices[i].classGuid, classGuid, sizeof(GUID)) != 0)
             continue;
         set->devInst[set->count++] = (uint32_t)i + 1;
