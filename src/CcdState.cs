@@ -156,7 +156,7 @@ namespace CamController
                         // Property 0x1 is SPDRP_HARDWAREID, a list of null-separated strings, so
                         // the search below covers every ID in the list.
                         string hwid = GetStringPropertyForDevice(info, devdata, 0x00000001);
-                        if (hwid.Contains("USB"))
+                        if (hwid != null && hwid.Contains("USB"))
                         {
                             int status = 0;
                             int problem = 0;
@@ -217,6 +217,13 @@ namespace CamController
                 UInt32 reqDataBufferSize = 0;
 
                 SetupDiGetDeviceRegistryPropertyW(info, ref devdata, propId, out ptype, ptrBuf, sizeBuf, ref reqDataBufferSize);
+                if (reqDataBufferSize > sizeBuf)
+                {
+                    // The property did not fit: grow the buffer to the reported size and ask again.
+                    sizeBuf = reqDataBufferSize;
+                    ptrBuf = Marshal.ReAllocHGlobal(ptrBuf, (IntPtr)sizeBuf);
+                    SetupDiGetDeviceRegistryPropertyW(info, ref devdata, propId, out ptype, ptrBuf, sizeBuf, ref reqDataBufferSize);
+                }
                 byte[] buf = new byte[reqDataBufferSize];
                 Marshal.Copy(ptrBuf, buf, 0, (int)reqDataBufferSize);
 

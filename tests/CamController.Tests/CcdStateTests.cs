@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using Xunit;
 
 namespace CamController.Tests
@@ -27,6 +28,14 @@ namespace CamController.Tests
                 Image + @" absent USB\VID_045E&PID_0779",
                 Image + @" present PCI\VEN_8086&DEV_9D32",
                 Image + @" present USB\VID_0C45&PID_6366"));
+        }
+
+        [Fact]
+        public void CountsADeviceWhoseHardwareIdsOutgrowTheFirstBuffer()
+        {
+            // These IDs take 594 bytes in UTF-16, more than the 512 that the first call offers.
+            string ids = string.Join(";", Enumerable.Repeat(@"USB\VID_046D&PID_0825&REV_0012&MI_00", 8));
+            Assert.Equal(2, CountWith(Image + " present " + ids, Image + @" present USB\VID_0C45&PID_6366"));
         }
 
         [Fact]
