@@ -144,7 +144,7 @@ namespace CamController
                     // The loop ends only by exception. Past the last device the last error is
                     // ERROR_NO_MORE_ITEMS (259), and the forced code 0x000CFFFF makes CheckError
                     // throw, which the empty catch below absorbs.
-                    if (Marshal.GetLastWin32Error() == 259)
+                    if (Marshal.GetLastWin32Error() == (int)ERROR_NO_MORE_ITEMS)
                         CheckError("No device found matching filter.", 0x000CFFFF);
                     // Any other nonzero last error also throws and ends the walk, keeping whatever
                     // has been counted so far.
