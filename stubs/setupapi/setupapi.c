@@ -15,7 +15,6 @@
 #include <stdlib.h>
 #include <string.h>
 
-#define DIGCF_ALLCLASSES 0x4
 #define SPDRP_HARDWAREID 0x1
 #define REG_MULTI_SZ 7
 #define ERROR_INVALID_DATA 13
@@ -53,10 +52,10 @@ typedef struct
 static Device *devices;
 static size_t deviceCount;
 
+/* A device list holds every device of the file, as CcdState asks for all classes. */
 typedef struct
 {
     size_t count;
-    uint32_t devInst[];
 } DeviceInfoSet;
 
 /* Reads setupapi-devices.txt from the folder of this library into devices. */
@@ -94,14 +93,8 @@ static void LoadDevices(void)
 void *SetupDiGetClassDevsW(const GUID *classGuid, const uint16_t *enumerator, void *parent, uint32_t flags)
 {
     LoadDevices();
-    DeviceInfoSet *set = malloc(sizeof(DeviceInfoSet) + deviceCount * sizeof(uint32_t));
-    set->count = 0;
-    for (size_t i = 0; i < deviceCount; i++)
-    {
-        if (!(flags & DIGCF_ALLCLASSES) && memcmp(&devices[i].classGuid, classGuid, sizeof(GUID)) != 0)
-            continue;
-        set->devInst[set->count++] = (uint32_t)i + 1;
-    }
+    DeviceInfoSet *set = malloc(sizeof(DeviceInfoSet));
+    set->count = deviceCount;
     errno = 0;
     return set;
 }
@@ -113,7 +106,7 @@ int SetupDiEnumDeviceInfo(DeviceInfoSet *set, uint32_t memberIndex, SP_DEVINFO_D
         errno = ERROR_NO_MORE_ITEMS;
         return 0;
     }
-    deviceInfoData->DevInst = set->devInst[memberIndex];
+    deviceInfoData->DevInst = memberIndex + 1;
     deviceInfoData->ClassGuid = devices[deviceInfoData->DevInst - 1].classGuid;
     errno = 0;
     return 1;
